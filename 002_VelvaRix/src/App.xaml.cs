@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using LogConf;
+using ElneRia.LogConf;
 using log4net;
 using VelvaRix.Model;
 using VelvaRix.XML;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using NHibernate;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.DataBase
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.ToolTypes;
 using VelvaRix.XML;
 using Enums = VelvaRix.Model.Enums;

@@ -9,7 +9,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.DataBase
 {
@@ -159,7 +159,7 @@ namespace VelvaRix.DataBase
         {
             return Fluently.Configure()
                   .Database( SQLiteConfiguration.Standard.UsingFile( _DBFile ) )
-                  .Mappings( m => m.FluentMappings.AddFromAssemblyOf<Mapping.MillcMap>() )
+                  .Mappings( m => m.UsePersistenceModel( MappingTypeSource.CreateModel() ) )
                     .BuildSessionFactory();
         }
         /// <summary>
@@ -170,7 +170,7 @@ namespace VelvaRix.DataBase
         {
             return Fluently.Configure()
                .Database( MsSqlConfiguration.MsSql2008.ConnectionString( _connString ) )
-               .Mappings( m => m.FluentMappings.AddFromAssemblyOf<Mapping.MillcMap>() )
+               .Mappings( m => m.UsePersistenceModel( MappingTypeSource.CreateModel() ) )
                  .BuildSessionFactory();
         }
         /// <summary>

@@ -4,7 +4,7 @@ using System.Linq;
 using NHibernate;
 using NHibernate.Linq;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.DataBase
 {

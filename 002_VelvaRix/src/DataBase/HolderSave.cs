@@ -1,7 +1,7 @@
 using System;
 using NHibernate;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.DataBase
 {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.DataBase
 {

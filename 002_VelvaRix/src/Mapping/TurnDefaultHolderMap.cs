@@ -34,6 +34,7 @@ namespace VelvaRix.Mapping
    Map(x => x.CoordinateSystem).Column("CoordinateSystem");
    Map(x => x.ComponentName).Column("ComponentName");
    Map(x => x.HolderNo).Column("HolderNo");
+   Map(x => x.Description).Column("Description");
   }
  }
 }

@@ -27,6 +27,7 @@ namespace VelvaRix.Mapping
    Map(x => x.ReliefAngle).Column("Relief_Angle");
    // ToolID is a plain value, not a mapped reference, so no join or cascade follows it.
    Map(x => x.ToolId).Column("ToolID");
+   Map(x => x.Description).Column("Description");
   }
  }
 }

@@ -1,6 +1,4 @@
 using System;
-using VelvaRix.Model.Records;
-using VelvaRix.ToolId;
 
 namespace VelvaRix.Model
 {

@@ -1,8 +1,4 @@
 using System;
-using VelvaRix.Model.Interfaces;
-using VelvaRix.Model.Records;
-using VelvaRix.ToolId;
-using VelvaRix.ToolLib;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model

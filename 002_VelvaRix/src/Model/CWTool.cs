@@ -1,7 +1,4 @@
 using System;
-using VelvaRix.Model.Records;
-using VelvaRix.ToolId;
-using VelvaRix.ToolLib;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model 

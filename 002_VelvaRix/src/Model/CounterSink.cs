@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using VelvaRix.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model
@@ -49,7 +49,7 @@ namespace VelvaRix.Model
         // NumberOfTeeth is nullable, but this path always sets it or fails, since Convert.ToInt32
         // turns a null string into 0.
         NumberOfTeeth = Convert.ToInt32(asm.GetToolAssemblyValue("Teeth", true));
-        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", required: false));
+        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", requested: false));
         HandOfCut = asm.GetHandOfCut(asm.GetToolAssemblyValue("Sense", true));
         TmcId = GetMaterial(asm.GetPartCutValue("Sort", true));
         Comment = asm.GetPartNGValue("Descript", true);

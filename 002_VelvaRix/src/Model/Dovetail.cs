@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using VelvaRix.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model
@@ -31,7 +31,7 @@ namespace VelvaRix.Model
         OverallLen = Convert.ToSingle(asm.GetPartNGValue("Length", true));
         // Protrusion is LColl as it stands, with no subtraction from length, unlike Drills.
         Protrusion = Convert.ToSingle(asm.GetToolAssemblyValue("LColl", true));
-        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", required: false));
+        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", requested: false));
         HandOfCut = asm.GetHandOfCut(asm.GetToolAssemblyValue("Sense", true));
         TmcId = GetMaterial(asm.GetPartCutValue("Sort", true));
         NoOfFlutes = Convert.ToInt32(asm.GetToolAssemblyValue("Teeth", true));

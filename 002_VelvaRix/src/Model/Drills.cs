@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using VelvaRix.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model
@@ -41,7 +41,7 @@ namespace VelvaRix.Model
         ShoulderLen = Convert.ToDouble(asm.GetToolAssemblyValue("CLength", true));
         TipAngle = Convert.ToDouble(asm.GetToolAssemblyValue("CArc", true));
         NoOfFlutes = Convert.ToInt32(asm.GetToolAssemblyValue("Teeth", true));
-        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", required: false));
+        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", requested: false));
         Comment = asm.GetToolAssemblyValue("ConfiguredDescription", true);
         HandOfCut = asm.GetHandOfCut(asm.GetToolAssemblyValue("Sense", true));
         TmcId = GetMaterial(asm.GetPartCutValue("Sort", true));

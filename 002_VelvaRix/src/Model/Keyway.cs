@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using VelvaRix.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model
@@ -32,7 +32,7 @@ namespace VelvaRix.Model
         OverallLen = Convert.ToSingle(asm.GetPartNGValue("Length", true));
         // Protrusion is ZInfluence taken straight from the NG part, with no subtraction.
         Protrusion = Convert.ToSingle(asm.GetPartNGValue("ZInfluence", true));
-        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", required: false));
+        CoolantType = GetCoolant(asm.GetToolAssemblyValue("CoolentTypeName", requested: false));
         HandOfCut = asm.GetHandOfCut(asm.GetToolAssemblyValue("Sense", true));
         TmcId = GetMaterial(asm.GetPartCutValue("Sort", true));
         NoOfFlutes = Convert.ToInt32(asm.GetToolAssemblyValue("Teeth", true));

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using VelvaRix.Model.Records;
-using VelvaRix.ToolId;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model

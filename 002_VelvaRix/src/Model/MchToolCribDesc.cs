@@ -1,6 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using VelvaRix.Model.Records;
-using VelvaRix.ToolId;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model

@@ -1,4 +1,4 @@
-using VelvaRix.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using VelvaRix.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model

@@ -1,5 +1,3 @@
-using VelvaRix.Model.Records;
-using VelvaRix.ToolId;
 
 namespace VelvaRix.Model
 {

@@ -1,7 +1,6 @@
 using System;
 using VelvaRix.XML;
-using VelvaRix.Model.Enums;
-using Helpers;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.Model
 {

@@ -1,7 +1,6 @@
 using System;
-using odel = VelvaRix.Model;
 using VelvaRix.ToolTypes;
-using Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.XML;
 
 namespace VelvaRix.Model

@@ -2,9 +2,8 @@ using System;
 using System.ComponentModel;
 using NHibernate.Linq;
 using System.ComponentModel.DataAnnotations;
-using odel = VelvaRix.Model;
 using VelvaRix.ToolTypes;
-using Enums;
+using static VelvaRix.Model.Enums;
 using System.Linq;
 using VelvaRix.XML;
 

@@ -1,6 +1,6 @@
 using System;
 using VelvaRix.Model;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 using VelvaRix.DataBase;
 using VelvaRix.XML;
 

@@ -1,4 +1,4 @@
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.ToolTypes
 {

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows;
 using System.Xml.Linq;
 using log4net;
-using VelvaRix.Model.Enums;
+using static VelvaRix.Model.Enums;
 
 namespace VelvaRix.XML
 {

@@ -44,6 +44,9 @@ namespace Sample.CustomerService.Maps
 
           Map(x => x.Protrusion)
            .Column(Conf.info.tokenSQL.TT_Protrusion);
+
+          Map(x => x.Description)
+           .Column(Conf.info.tokenSQL.TT_Description);
       }
   }
 }
