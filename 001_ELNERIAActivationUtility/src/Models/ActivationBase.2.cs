@@ -14,28 +14,15 @@ using System.Windows.Forms;
 
 namespace ELNERIA.ActivationUtility.Models
 {
-    public abstract class ActivationBase : IActivation
+    public abstract partial class ActivationBase : IActivation
     {
 
         #region " *** private fields *** "
         protected const string _serverAddress = "https://activation.vendor.example:4433/WS/Validator.svc";
-        protected ClientSideValidator _cv;
-        #endregion
-
-        #region " *** protected fields *** "
-        protected string _keysetName;
-        protected bool _IsTrial;
-        protected string _password;
-        protected string _factor;
-        protected string _validationCode;
         #endregion
 
         private IDictionary<string, object> _initalPropertyBag;
 
-
-        public string KeysetName { get { return _keysetName; } }
-
-        public bool IsTrial { get { return _IsTrial; } }
 
         public IList<IIdentifierFinder> IdentifierFinders { get { return _cv.IdentifierFinders; } }
 
@@ -44,8 +31,6 @@ namespace ELNERIA.ActivationUtility.Models
             get { return _cv.SuretyStorage; }
             set { _cv.SuretyStorage = value; }
         }
-
-        public SuretyContent LocalSuretyContent { get { return _cv.LocalSuretyContent; } }
 
         /// <summary>
         /// Null keys or values are ignored. A repeated key overwrites the earlier value.
@@ -88,8 +73,6 @@ namespace ELNERIA.ActivationUtility.Models
         {
             return _cv.IsTrialExpired(methodology);
         }
-
-        public ActivationBase() { }
 
         /// <summary>
         /// Clearing the identifier finders leaves the validator without identifiers until a
@@ -218,32 +201,7 @@ namespace ELNERIA.ActivationUtility.Models
             else { System.Windows.Forms.MessageBox.Show(Lang.KeyWasNotActive, Lang.Validation, MessageBoxButtons.OK, MessageBoxIcon.Information); }
         }
 
-        public virtual DateTime? CheckIsActive() { throw new NotImplementedException(); }
-
         public virtual DateTime? CheckIsActive(EdmLib.IEdmVault5 vault) { throw new NotImplementedException(); }
-
-        /// <summary>
-        /// The SOLIDWORKS serial number is optional. Any failure to read it is swallowed, so
-        /// activation still goes ahead without it.
-        /// </summary>
-        public virtual void AddPropertyBagValues()
-        {
-            var assembly = Assembly.GetExecutingAssembly();
-            AddPropertyBagValue(InstallKeyPropertyBagKey.ActivatorVersion.ToString(), assembly.FullName);
-            try { AddPropertyBagValue(InstallKeyPropertyBagKey.Solidworks.ToString(), (string)SEDILib.Tools.GetRegistryKey(Microsoft.Win32.RegistryHive.LocalMachine, @"SOFTWARE\SolidWorks\Licenses\Serial Numbers", "SolidWorks")); } catch { }
-        }
-
-        public virtual void SetSuretyStorage()
-        {
-            throw new NotImplementedException();
-        }
-
-        public virtual void SetIdentifierFinders()
-        {
-            throw new NotImplementedException();
-        }
-
-        public virtual DateTime? CheckIsActiveOnline() { throw new NotImplementedException(); }
 
         /// <summary>
         /// Returns true while today's internet time is on or before midnight at the start of the
@@ -311,19 +269,5 @@ namespace ELNERIA.ActivationUtility.Models
             return false;
         }
 
-        public virtual string GetSuretyStoragePath()
-        {
-            throw new NotImplementedException();
-        }
-
-        public virtual ClientSideValidator GetClientSideValidator()
-        {
-            throw new NotImplementedException();
-        }
-
-        public virtual string GetKeySetName()
-        {
-            throw new NotImplementedException();
-        }
     }
 }

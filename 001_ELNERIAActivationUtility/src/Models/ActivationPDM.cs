@@ -9,28 +9,8 @@ namespace ELNERIA.ActivationUtility.Models
     /// <summary>
     /// Klasa aktywacji dla PDM
     /// </summary>
-    [Serializable()]
-    public class ActivationPdm : ActivationBase
+    public partial class ActivationPdm : ActivationBase
     {
-        EdmLib.EdmVault5 _vault;
-        /// <summary>
-        /// Parent window handle for the PDM login dialog.
-        /// </summary>
-        IntPtr _parenthWnd; // Uchwyt z PDM dla systemu aktywacji
-
-        #region Constructors
-
-        public ActivationPdm() : base() { }
-
-        public ActivationPdm(string keysetName, string password, string factor, string validationCode, IntPtr parenthWnd, string servername) : base(keysetName, password, factor, validationCode) 
-        {
-            // A new vault object that is not logged in yet; IsConnectedToPdm performs the login.
-            _vault = (EdmVault5)new EdmVault5();  //COMVault = {AE784C6C-0155-11D3-B24B-0000F879F93B}
-            _parenthWnd = parenthWnd;
-        }
-
-        #endregion
-
         #region Properties
 
         /// <summary>
@@ -39,36 +19,6 @@ namespace ELNERIA.ActivationUtility.Models
         public override string IsVaultActivation
         {
             get { return "Visible"; }
-        }
-
-        /// <summary>
-        /// Czy poｱｳczony z bazｱ danych PDM
-        /// </summary>
-        /// <param name="servername">Nazwa serwera PDM</param>
-        /// <param name="parenthWnd">Uchwyt do okna</param>
-        /// <returns></returns>
-        public bool IsConnectedToPdm(string servername, IntPtr parenthWnd)
-        {
-            // Any COM error is reported as not connected. ToInt32 throws OverflowException for a
-            // handle beyond 32 bits, and that also ends as false.
-            bool t;
-            try
-            {
-                _vault.Name = servername;
-
-                // Sprawdza czy juｼ nie jest zalogowany
-                t = _vault.IsLoggedIn;
-
-                if (!t)
-                {
-                    // Logowanie
-                    _vault.LoginAuto(servername, parenthWnd.ToInt32());
-                    t = _vault.IsLoggedIn;
-                }
-            }
-            catch { t = false; }
-
-            return t;
         }
 
         #endregion
@@ -80,7 +30,7 @@ namespace ELNERIA.ActivationUtility.Models
         public override DateTime? CheckIsActive()
         {
             // The vault must already be named and logged in, because VaultIDIdentifier captures
-            // _vault.Name when the finders are set.
+            // Pdm.VaultName when the finders are set.
             _cv = new LomaCons.InstallKey.ClientSide.ClientSideValidator(_keysetName, _password, _factor, _validationCode);
 
             SetIdentifierFinders();
@@ -142,40 +92,6 @@ namespace ELNERIA.ActivationUtility.Models
             {
                 return null;
             }
-        }
-
-        /// <summary>
-        /// Requires _cv and a logged-in vault for ProductVersion and Name.
-        /// </summary>
-        public override void AddPropertyBagValues()
-        {
-            base.AddPropertyBagValues();
-            _cv.PropertyBag.Add("Application", "ECad");
-            _cv.PropertyBag.Add("Version", ((int)_vault.ProductVersion).ToString());
-            _cv.PropertyBag.Add("Revision", _vault.ProductPatchLevel.ToString());
-            System.Version v = this.GetType().Assembly.GetName().Version;
-            // The base method already added ApplicationVersion, so Add would throw; the indexer
-            // overwrites it with this assembly's version.
-            _cv.PropertyBag["ApplicationVersion"] = v.ToString();
-            _cv.PropertyBag.Add("VaultName", _vault.Name);
-        }
-
-        public override void SetIdentifierFinders()
-        {
-            _cv.IdentifierFinders.Clear();
-
-            _cv.IdentifierFinders.Add(new LomaCons.InstallKey.ClientSide.ProcessorFinder());
-            _cv.IdentifierFinders.Add(new LomaCons.InstallKey.ClientSide.BiosFinder());
-            _cv.IdentifierFinders.Add(new LomaCons.InstallKey.ClientSide.HardDiskFinder());
-            // Captures the vault name now; selecting another vault needs a new model or new
-            // finders.
-            _cv.IdentifierFinders.Add(new VaultIDIdentifier(_vault.Name));
-        }
-
-        public override void SetSuretyStorage()
-        {
-            // The surety lives in the vault, not in a file.
-            _cv.SuretyStorage = new SuretyPDMStorage(_keysetName, _vault);
         }
 
         /// <summary>

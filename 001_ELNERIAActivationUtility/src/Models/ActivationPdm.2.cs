@@ -16,7 +16,7 @@ namespace ELNERIA.ActivationUtility.Models
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDual)]
     [Serializable()]
-    public class ActivationPdm : ActivationBase
+    public partial class ActivationPdm : ActivationBase
     {
         public Pdm Pdm { get; set; }
 
@@ -51,23 +51,6 @@ namespace ELNERIA.ActivationUtility.Models
             return sp != null && sp.Value == "Yes";
         }
 
-        /// <summary>
-        /// Sprawdza licencję, jeżeli licencja nie jest ważna, zwraca wyjątek.
-        /// </summary>
-
-        public override DateTime? CheckIsActive()
-        {
-            SetIdentifierFinders();
-            SetSuretyStorage();
-            if (!_cv.IsValidated) { throw new Exception("Brak licencji na dodatek " + _keysetName); }
-            if (_cv.LocalSuretyContent.IsTrial)
-            {
-                if (_cv.IsTrialExpired(EnumIsTrialMethodology.PcClock)) { throw new Exception("Licencja testowa dodatku " + _keysetName + " wygasła"); }
-                else { return _cv.LocalSuretyContent.TrialExpires; }
-            }
-            else { return null; }
-        }
-
         public override DateTime? CheckIsActive(IEdmVault5 vault) { return CheckIsActive(); }
 
         /// <summary>
@@ -86,17 +69,22 @@ namespace ELNERIA.ActivationUtility.Models
             }
         }
 
-
-        public override string IsVaultActivation => "Visible";
-
         /// <summary>
         /// The vault-specific values are added only after a successful reconnect. Otherwise the bag
-        /// holds just the base values.
+        /// holds just the base values. Requires _cv and a logged-in vault for ProductVersion and Name.
         /// </summary>
         public override void AddPropertyBagValues()
         {
             base.AddPropertyBagValues();
             if (!IsConnectedToPdm(Pdm.Vault.Name, _handle)) { return; }
+            _cv.PropertyBag.Add("Application", "ECad");
+            _cv.PropertyBag.Add("Version", ((int)Pdm.Vault.ProductVersion).ToString());
+            _cv.PropertyBag.Add("Revision", Pdm.Vault.ProductPatchLevel.ToString());
+            System.Version v = this.GetType().Assembly.GetName().Version;
+            // The base method already added ApplicationVersion, so Add would throw; the indexer
+            // overwrites it with this assembly's version.
+            _cv.PropertyBag["ApplicationVersion"] = v.ToString();
+            _cv.PropertyBag.Add("VaultName", Pdm.Vault.Name);
             int major = 0; int minor = 0;
             Pdm.Vault.GetVersion(ref major, ref minor);
             // The version is written as minor followed by major.
@@ -107,12 +95,18 @@ namespace ELNERIA.ActivationUtility.Models
         }
 
         /// <summary>
-        /// The licence is bound to the vault ID and to the major, minor and build numbers of the OS
-        /// version.
+        /// The licence is bound to the processor, the BIOS, the hard disk, the vault ID and to the
+        /// major, minor and build numbers of the OS version.
         /// </summary>
         public override void SetIdentifierFinders()
         {
             _cv.IdentifierFinders.Clear();
+
+            _cv.IdentifierFinders.Add(new LomaCons.InstallKey.ClientSide.ProcessorFinder());
+            _cv.IdentifierFinders.Add(new LomaCons.InstallKey.ClientSide.BiosFinder());
+            _cv.IdentifierFinders.Add(new LomaCons.InstallKey.ClientSide.HardDiskFinder());
+            // Captures the vault name now; selecting another vault needs a new model or new
+            // finders.
             _cv.IdentifierFinders.Add(new VaultIDIdentifier(Pdm.VaultName));
 
 
