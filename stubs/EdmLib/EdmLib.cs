@@ -60,7 +60,7 @@ namespace EdmLib
         public void LoginAuto(string vaultName, int parentWnd)
         {
             IsLoggedIn = false;
-            if (string.IsNullOrEmpty(vaultName) || !RegisteredVaults().Contains(vaultName))
+            if (string.IsNullOrEmpty(vaultName) || !RegisteredVaults().Contains(vaultName, StringComparer.OrdinalIgnoreCase))
             {
                 throw new COMException("The vault '" + vaultName + "' is not registered on this computer.");
             }
@@ -95,7 +95,7 @@ namespace EdmLib
         public void GetVaultViews(out Array views, bool loggedInOnly)
         {
             views = RegisteredVaults()
-                .Where(x => !loggedInOnly || (IsLoggedIn && x == Name))
+                .Where(x => !loggedInOnly || (IsLoggedIn && string.Equals(x, Name, StringComparison.OrdinalIgnoreCase)))
                 .Select(x => new EdmViewInfo { mbsVaultName = x })
                 .ToArray();
         }

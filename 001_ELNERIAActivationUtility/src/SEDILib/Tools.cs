@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Win32;
 
 namespace ELNERIA.SEDILib
@@ -5,14 +6,20 @@ namespace ELNERIA.SEDILib
     public static class Tools
     {
         /// <summary>
-        /// Reads one registry value; null when the key or the value does not exist.
+        /// Reads one registry value. A key or value that does not exist throws
+        /// KeyNotFoundException.
         /// </summary>
         public static object GetRegistryKey(RegistryHive hive, string path, string name)
         {
             using (RegistryKey baseKey = RegistryKey.OpenBaseKey(hive, RegistryView.Default))
             using (RegistryKey key = baseKey.OpenSubKey(path))
             {
-                return key?.GetValue(name);
+                object value = key?.GetValue(name);
+                if (value == null)
+                {
+                    throw new KeyNotFoundException("No registry value " + hive + "\\" + path + "\\" + name);
+                }
+                return value;
             }
         }
     }
