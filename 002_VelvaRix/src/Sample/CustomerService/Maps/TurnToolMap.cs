@@ -34,7 +34,7 @@ namespace Sample.CustomerService.Maps
           Map(x => x.HandOfTool)
            .Column(Conf.info.tokenSQL.TT_HandOfTool).Not.Nullable();
 
-          // Comment and Protrusion are the only columns left nullable; all others reject null on
+          // Comment, Protrusion and Description are the only columns left nullable; all others reject null on
           // insert.
           Map(x => x.Comment)
            .Column(Conf.info.tokenSQL.TT_Comment);
