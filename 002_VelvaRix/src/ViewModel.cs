@@ -263,11 +263,16 @@ namespace VelvaRix
                 crib = (MchToolCribDesc)reader.ToolCrib;
                 crib.Status = CribStatus.SavedInDb;
             }
-            else
+            else if (reader.DBReadStatus == DBReadStatus.NotFoundInDB)
             {
                 var cribSave = new CribSaveUpdate(CribType.Mill, db, crib);
                 crib.Status = cribSave.DBSaveStatus == DBSaveStatus.OK ? CribStatus.NewCrib : CribStatus.Error;
-                crib.ErrorDesc = reader.ErrorDesc ?? cribSave.ErrorDesc;
+                crib.ErrorDesc = cribSave.ErrorDesc;
+            }
+            else
+            {
+                crib.Status = CribStatus.Error;
+                crib.ErrorDesc = reader.ErrorDesc;
             }
             list.CwCrib = crib;
             if (crib.Status == CribStatus.Error)
