@@ -77,8 +77,9 @@ namespace LomaCons.InstallKey.ClientSide
 
         public IList<InstallIdentifier> GetIdentifiers()
         {
-            string root = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
-            var drive = new DriveInfo(string.IsNullOrEmpty(root) ? "/" : root);
+            // Under Mono the system folder is "", and the system lies on the root drive "/".
+            string system = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            var drive = new DriveInfo(string.IsNullOrEmpty(system) ? "/" : Path.GetPathRoot(system));
             return new List<InstallIdentifier>
             {
                 new InstallIdentifier("DiskFormat", drive.DriveFormat),

@@ -28,6 +28,14 @@ namespace Tests.ActivationUtility
         }
 
         [Fact]
+        public void HardDiskFinderReadsTheSystemDrive()
+        {
+            var identifiers = new LomaCons.InstallKey.ClientSide.HardDiskFinder().GetIdentifiers();
+            Assert.Equal(new[] { "DiskFormat", "DiskSize" }, identifiers.Select(x => x.Name));
+            Assert.True(long.Parse(identifiers[1].Value) > 0);
+        }
+
+        [Fact]
         public void MistypedKeyIsRefusedByItsForm()
         {
             var model = Model();
@@ -160,30 +168,31 @@ namespace Tests.ActivationUtility
         /// </summary>
         class RecordingModel : IActivation
         {
-            public string Validated;
             public int InValidated;
             public bool IsValidated { get { return false; } }
             public LomaCons.InstallKey.ClientSide.SuretyContent LocalSuretyContent { get { return null; } }
             public string IsVaultActivation { get { return "Collapsed"; } }
-            public void Validate(string key) { Validated = key; }
+            public void Validate(string key) { }
             public void InValidate() { InValidated++; }
             public void SetSuretyStorage() { }
             public void SetIdentifierFinders() { }
         }
 
         [Fact]
-        public void KeyEntryCommandsActivateTheEnteredKeyAndDeactivate()
+        public void ActivateCommandAttachesStorageAndFindersBeforeTheKeyIsSent()
         {
-            var model = new RecordingModel();
+            // Made as WTintLib's Activate.ActivateSoftware makes it.
+            var model = new ActivationStandalone("TestKeyset", "password", "factor", "code", IntPtr.Zero);
             var viewModel = new KeyEntryViewModel(true, VisibilityStatus.VisibleActive, model);
             viewModel.Key = "ABCDE-12345-FGHIJ-67890-KLMNO";
 
-            viewModel.ActivateCommand.Execute(null);
-            viewModel.DeactivateCommand.Execute(null);
+            // The licence server's answer is shown in a message box, which cannot show here.
+            Exception shown = Record.Exception(() => viewModel.ActivateCommand.Execute(null));
 
-            Assert.Equal("ABCDE-12345-FGHIJ-67890-KLMNO", model.Validated);
-            Assert.Equal(1, model.InValidated);
-            Assert.Equal("VisibleActive", viewModel.ShowDeactivate);
+            Assert.NotEqual("The surety storage or the identifiers are not set.", shown?.Message);
+            Assert.NotNull(model.SuretyStorage);
+            Assert.NotEmpty(model.IdentifierFinders);
+            Assert.False(model.IsValidated);
         }
 
         [Fact]

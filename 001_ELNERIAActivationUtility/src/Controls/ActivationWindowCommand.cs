@@ -35,6 +35,17 @@ namespace ELNERIA.ActivationUtility.Controls
 
         public event EventHandler CanExecuteChanged;
 
+        /// <summary>
+        /// Attaches the model's surety storage and identifier finders, which Validate and
+        /// InValidate need, and returns the model.
+        /// </summary>
+        protected static Models.IActivation Attached(Models.IActivation model)
+        {
+            model.SetSuretyStorage();
+            model.SetIdentifierFinders();
+            return model;
+        }
+
         #endregion
     }
 }

@@ -16,7 +16,7 @@ namespace ELNERIA.ActivationUtility.Controls
 
         public override void Execute(object parameter)
         {
-            _viewModel.Model.Validate(_viewModel.Key);
+            Attached(_viewModel.Model).Validate(_viewModel.Key);
         }
     }
 
@@ -34,7 +34,7 @@ namespace ELNERIA.ActivationUtility.Controls
 
         public override void Execute(object parameter)
         {
-            _viewModel.Model.InValidate();
+            Attached(_viewModel.Model).InValidate();
         }
     }
 }

@@ -55,7 +55,7 @@ namespace ELNERIA.ActivationUtility.Controls
 
         public override void Execute(object parameter)
         {
-            _viewModel.Model.Validate(_viewModel.Key);
+            Attached(_viewModel.Model).Validate(_viewModel.Key);
             _viewModel.RefreshStatus(false);
         }
     }
@@ -74,7 +74,7 @@ namespace ELNERIA.ActivationUtility.Controls
 
         public override void Execute(object parameter)
         {
-            _viewModel.Model.InValidate();
+            Attached(_viewModel.Model).InValidate();
             _viewModel.RefreshStatus(false);
         }
     }

@@ -48,7 +48,7 @@ namespace ELNERIA.ActivationUtility.Controls
             if (dialog.ShowDialog() == true)
             {
                 ReadKey(dialog.FileName);
-                _viewModel.Model.Validate(_viewModel.Key);
+                Attached(_viewModel.Model).Validate(_viewModel.Key);
             }
         }
 
@@ -75,7 +75,7 @@ namespace ELNERIA.ActivationUtility.Controls
 
         public override void Execute(object parameter)
         {
-            _viewModel.Model.InValidate();
+            Attached(_viewModel.Model).InValidate();
         }
     }
 }
