@@ -107,7 +107,7 @@ namespace VelvaRix
         #region Methods
         private void ImportAndShow()
         {
-            Import(() => DbSource == 2 ? new DB(Server, Database, User, Password) : new DB(TechDbPath));
+            Import(() => DbSource == 2 ? new DB(Server, Database, User, Password) : new DB(TechDbPath ?? ""));
             if (Report != null)
             {
                 Report.Show();
@@ -186,7 +186,8 @@ namespace VelvaRix
 
         /// <summary>
         /// The tool and the holder are saved first, as the assembly row refers to their ids. An
-        /// assembly already in the TechDB is left as it is.
+        /// assembly already in the TechDB is updated when its tool or holder differs from the one
+        /// just saved, and left as it is otherwise.
         /// </summary>
         private static void SaveAssembly(AsseTypeMillTurn assembly, DB db)
         {
@@ -208,14 +209,30 @@ namespace VelvaRix
 
             var saver = new AssemSaveUpdate(db);
             ReaderBase reader;
+            bool changed = false;
             if (assembly is ToolAssembly mill)
             {
                 mill.ToolId = assembly.ToolCWID;
                 mill.HolderId = assembly.HolderCWId;
-                reader = new AssemMillReader(db, mill.CombId);
+                var millReader = new AssemMillReader(db, mill.CombId);
+                reader = millReader;
                 if (reader.DBReadStatus == DBReadStatus.NotFoundInDB)
                 {
                     saver.SaveAssembly(mill);
+                }
+                else if (reader.DBReadStatus == DBReadStatus.OK)
+                {
+                    // The row the reader's session holds is the one updated.
+                    ToolAssembly fromDb = mill.ToolAsmFromDB = millReader.ToolAssembly;
+                    changed = fromDb.ToolId != mill.ToolId || fromDb.HolderId != mill.HolderId;
+                    if (changed)
+                    {
+                        fromDb.ToolId = mill.ToolId;
+                        fromDb.HolderId = mill.HolderId;
+                        saver.UpdateAssembly(fromDb);
+                        assembly.ErrorDesc = fromDb.ErrorDesc;
+                    }
+                    mill.Id = reader.CWID;
                 }
             }
             else
@@ -223,16 +240,40 @@ namespace VelvaRix
                 var turn = (TurnTool)assembly;
                 turn.InsertId = assembly.ToolCWID;
                 turn.HolderId = assembly.HolderCWId;
-                reader = new AssemTurnReader(db, turn.Description);
+                var turnReader = new AssemTurnReader(db, turn.Description);
+                reader = turnReader;
                 if (reader.DBReadStatus == DBReadStatus.NotFoundInDB)
                 {
                     saver.DBSaveStatus = saver.SaveSingleTurnAssembly(turn);
                 }
+                else if (reader.DBReadStatus == DBReadStatus.OK)
+                {
+                    TurnTool fromDb = turn.ToolTurnAsmFromDB = turnReader.TurnTool;
+                    changed = fromDb.InsertId != turn.InsertId || fromDb.HolderId != turn.HolderId;
+                    if (changed)
+                    {
+                        fromDb.InsertId = turn.InsertId;
+                        fromDb.HolderId = turn.HolderId;
+                        saver.UpdateAssembly(fromDb);
+                        assembly.ErrorDesc = fromDb.ErrorDesc;
+                    }
+                    turn.Id = reader.CWID;
+                }
             }
 
-            if (reader.DBReadStatus == DBReadStatus.OK)
+            if (changed)
             {
-                assembly.AssemblyCWID = reader.CWID;
+                if (saver.DBSaveStatus == DBSaveStatus.OK)
+                {
+                    assembly.AssemblyStatus = AssemblyStatus.AssemblyChanged;
+                }
+                else
+                {
+                    SetError(assembly, assembly.ErrorDesc);
+                }
+            }
+            else if (reader.DBReadStatus == DBReadStatus.OK)
+            {
                 assembly.AssemblyStatus = AssemblyStatus.SavedInCWDB;
             }
             else if (reader.DBReadStatus == DBReadStatus.NotFoundInDB && saver.DBSaveStatus == DBSaveStatus.OK)

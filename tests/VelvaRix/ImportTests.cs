@@ -76,6 +76,48 @@ namespace Tests.VelvaRix
             }
         }
 
+        [Fact]
+        public void SavedAssemblyGoesIntoAnotherCribUnderItsOwnIdOnce()
+        {
+            using (var db = new TechDb())
+            {
+                new ViewModel(db.WriteXml("first.xml", "MC-4",
+                    TechDb.MillAssembly("A1", "M-10", "H-40"),
+                    TechDb.MillAssembly("A2", "M-12", "H-40")), db.DbPath);
+                string second = db.WriteXml("second.xml", "MC-5", TechDb.MillAssembly("A2", "M-12", "H-40"));
+
+                new ViewModel(second, db.DbPath);
+                new ViewModel(second, db.DbPath);
+
+                Assert.Equal(2, db.Count("ToolAssembly"));
+                Assert.Equal(3, db.Count("MchCribTool"));
+                Assert.Equal(2, db.Scalar("SELECT COUNT(*) FROM MchCribTool c JOIN ToolAssembly a ON a.ID = c.AsmID WHERE a.CombID = 'A2'"));
+            }
+        }
+
+        [Fact]
+        public void AssemblyWhoseHolderChangedIsLinkedToTheNewHolder()
+        {
+            using (var db = new TechDb())
+            {
+                new ViewModel(db.WriteXml("tools.xml", "MC-6",
+                    TechDb.MillAssembly("A1", "M-10", "H-40"),
+                    TechDb.TurnAssembly("T1", "DCMT-1", "SDJCR-1")), db.DbPath);
+                string xml = db.WriteXml("tools.xml", "MC-6",
+                    TechDb.MillAssembly("A1", "M-10", "H-50"),
+                    TechDb.TurnAssembly("T1", "DCMT-1", "SDJCR-2"));
+
+                new ViewModel(xml, db.DbPath);
+
+                Assert.Equal(1, db.Count("ToolAssembly"));
+                Assert.Equal(1, db.Count("TurnTool"));
+                Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM ToolAssembly a JOIN MillHolderLibrary h ON h.ID = a.HolderID WHERE h.HolderNumber = 'H-50'"));
+                Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM TurnTool t JOIN TurnDefaultHolder h ON h.ID = t.HolderID WHERE h.Description = 'SDJCR-2'"));
+                string report = File.ReadAllText(Path.Combine(db.Folder, "Report.txt"));
+                Assert.Equal(2, Count(report, "Status:AssemblyChanged"));
+            }
+        }
+
         static int Count(string text, string part)
         {
             return (text.Length - text.Replace(part, "").Length) / part.Length;

@@ -30,10 +30,15 @@ namespace Tests.VelvaRix
 
         public long Count(string table)
         {
+            return Scalar("SELECT COUNT(*) FROM " + table);
+        }
+
+        public long Scalar(string sql)
+        {
             using (var connection = new SQLiteConnection("Data Source=" + DbPath))
             {
                 connection.Open();
-                using (var command = new SQLiteCommand("SELECT COUNT(*) FROM " + table, connection))
+                using (var command = new SQLiteCommand(sql, connection))
                     return Convert.ToInt64(command.ExecuteScalar());
             }
         }
