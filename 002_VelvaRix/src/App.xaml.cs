@@ -23,9 +23,9 @@ namespace VelvaRix
                 {
                     arg = arg + item + "\n";
                 }
-                // Command line mode needs both arguments: the XML file path first, then the module
-                // location. A single argument throws.
-                var vm = new ViewModel(e.Args[0], e.Args[1]);
+                // Command line mode takes the XML file path first, then the TechDB. Without the
+                // second, the import stops at the TechDB file error, which is logged.
+                var vm = new ViewModel(e.Args[0], e.Args.Length > 1 ? e.Args[1] : "");
                 // Ends the process once the import has run, so no window is shown.
                 Environment.Exit(0);
             }

@@ -493,8 +493,8 @@ create table TurnGrooveInsert (
 
 create table TurnHexagonInsert (
     ID  integer primary key autoincrement,
-    Included Angle REAL not null,
-    Inscribed Circle REAL not null,
+    [Included Angle] REAL not null,
+    [Inscribed Circle] REAL not null,
     Radius REAL not null,
     TMC TEXT,
     Comment TEXT,
@@ -539,8 +539,8 @@ create table TurnToolTurretTools (
 
 create table TurnTriangleInsert (
     ID  integer primary key autoincrement,
-    Included Angle REAL not null,
-    Inscribed Circle REAL not null,
+    [Included Angle] REAL not null,
+    [Inscribed Circle] REAL not null,
     Radius REAL not null,
     TMC TEXT,
     Comment TEXT,
@@ -553,8 +553,8 @@ create table TurnTriangleInsert (
 
 create table TurnTrigonInsert (
     ID  integer primary key autoincrement,
-    Included Angle REAL not null,
-    Inscribed Circle REAL not null,
+    [Included Angle] REAL not null,
+    [Inscribed Circle] REAL not null,
     Radius REAL not null,
     TMC TEXT,
     Comment TEXT,

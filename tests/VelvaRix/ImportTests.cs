@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using global::VelvaRix;
 using Xunit;
 
@@ -73,6 +75,23 @@ namespace Tests.VelvaRix
                 Assert.Contains("WTID:A1 Type:Mill", report);
                 Assert.Contains("WTID:A2 Type:Mill WTToolID:M-12 WTToolType:MillFlatEnd WTHolderID:H-40 CWID:0", report);
                 Assert.Contains("Status:Error Error: Mill XML data error: No DataField in XML, ToolAssembly ID: A2, Section: ToolAssembly, DataField name: Teeth Requested", report);
+            }
+        }
+
+        [Fact]
+        public void TurnAssemblyMissingItsLengthIsReportedAndNothingOfItIsSaved()
+        {
+            using (var db = new TechDb())
+            {
+                var turn = TechDb.TurnAssembly("T1", "DCMT-1", "SDJCR-1");
+                turn.Elements("DataField").Single(x => (string)x.Attribute("name") == "LColl").Remove();
+
+                new ViewModel(db.WriteXml("tools.xml", "TC-1", turn), db.DbPath);
+
+                Assert.Equal(0, db.Count("TurnDiamondInsert"));
+                Assert.Equal(0, db.Count("TurnTool"));
+                Assert.Contains("WTID:T1 Type:Turn WTToolID:DCMT-1 WTToolType:TurnDiamond WTHolderID:SDJCR-1 CWID:0 CWToolType:TurnDiamond CWToolID:0 CWHolderID:0 Status:Error Error: Turn Tool Assembly XML error.",
+                    File.ReadAllText(Path.Combine(db.Folder, "Report.txt")));
             }
         }
 

@@ -7,6 +7,7 @@ using global::VelvaRix.DataBase;
 using global::VelvaRix.LogsMsgReports;
 using global::VelvaRix.Model;
 using global::VelvaRix.XML;
+using NHibernate.Linq;
 using Xunit;
 using static global::VelvaRix.Model.Enums;
 using Types = global::VelvaRix.ToolTypes.ToolTypes;
@@ -159,6 +160,23 @@ namespace Tests.VelvaRix
 
             Assert.Equal("Mill Assembly XML error.", asm.ErrorDesc);
         }
+
+        [Fact]
+        public void HolderConnectionGivesTypeAndTopDiameter()
+        {
+            foreach (var (descript, type, diameter) in new[] { ("BT-30 chuck", "BT30", 46), ("HSKA 100 chuck", "HSKA100", 100), ("sk 40 chuck", "sk40", 63.55) })
+            {
+                var holder = new MillHolderLibrary(new AssemblyFromXML
+                {
+                    ToolAssembly = new List<DataField> { new DataField("ID", "A1", "s") },
+                    PartHold = new[] { "UNr:H-1", "Descript:" + descript, "DMC:32", "ZInfluence:80", "ZConflict:20" }
+                        .Select(x => new DataField(x.Split(':')[0], x.Split(':')[1], "s")).ToList()
+                });
+
+                Assert.Equal(type, holder.HolderType);
+                Assert.Equal(diameter, holder.TopDiameter);
+            }
+        }
     }
 
     public class ReaderBaseTests : ReaderBase
@@ -236,6 +254,42 @@ namespace Tests.VelvaRix
                 Assert.Equal(turn.CWID, new HolderReader("TH-1", TypeMillTurn.Turn, db).CWID);
                 Assert.Equal(1, techDb.Count("MillHolderLibrary"));
                 Assert.Equal(1, techDb.Count("TurnDefaultHolder"));
+            }
+        }
+
+        [Fact]
+        public void PolygonInsertsWithSpacedColumnsAreSavedAndReadBack()
+        {
+            using (var techDb = new TechDb())
+            {
+                var db = new DB(techDb.DbPath);
+                using (var transaction = db.SessionCurrent.BeginTransaction())
+                {
+                    db.SessionCurrent.Save(new TurnHexagonInsert { IncludedAngle = 120, InscribedCircle = 9.5f, Radius = 0.4f });
+                    db.SessionCurrent.Save(new TurnTriangleInsert { IncludedAngle = 60, InscribedCircle = 12.7f, Radius = 0.8f });
+                    db.SessionCurrent.Save(new TurnTrigonInsert { IncludedAngle = 80, InscribedCircle = 6.35f, Radius = 0.2f });
+                    transaction.Commit();
+                }
+
+                Assert.Equal(1, techDb.Scalar("SELECT COUNT(*) FROM TurnHexagonInsert WHERE [Included Angle] = 120 AND [Inscribed Circle] = 9.5"));
+                Assert.Equal(60, new DB(techDb.DbPath).SessionCurrent.Query<TurnTriangleInsert>().Single().IncludedAngle);
+                Assert.Equal(6.35f, new DB(techDb.DbPath).SessionCurrent.Query<TurnTrigonInsert>().Single().InscribedCircle);
+            }
+        }
+
+        [Fact]
+        public void TurnAssemblyReadFromTheTechDbKeepsItsOwnIdAndHolder()
+        {
+            using (var techDb = new TechDb())
+            {
+                new global::VelvaRix.ViewModel(techDb.WriteXml("t.xml", "C", TechDb.TurnAssembly("T1", "I-1", "TH-1"),
+                    TechDb.TurnAssembly("T2", "I-2", "TH-2"), TechDb.TurnAssembly("T3", "I-1", "TH-2")), techDb.DbPath);
+
+                TurnTool turn = new AssemTurnReader(new DB(techDb.DbPath), "T3").TurnTool;
+
+                Assert.Equal(techDb.Scalar("SELECT ID FROM TurnTool WHERE Description = 'T3'"), turn.AssemblyCWID);
+                Assert.Equal(techDb.Scalar("SELECT ID FROM TurnDefaultHolder WHERE Description = 'TH-2'"), turn.HolderCWId);
+                Assert.Equal(techDb.Scalar("SELECT ID FROM TurnDiamondInsert WHERE Description = 'I-1'"), turn.ToolCWID);
             }
         }
     }

@@ -23,12 +23,12 @@ namespace VelvaRix.Converters
         }
 
         /// <summary>
-        /// Returns the parameter exactly as given, so the bound value becomes that button's
-        /// parameter object.
+        /// The checked button gives its parameter as an int; the button being unchecked changes
+        /// nothing.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter,CultureInfo culture)
         {
-            return parameter;
+            return (bool)value ? int.Parse(parameter.ToString()) : Binding.DoNothing;
         }
     }
 }

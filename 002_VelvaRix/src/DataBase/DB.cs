@@ -101,9 +101,11 @@ namespace VelvaRix.DataBase
             // SessionCurrent.
             try
             {
-                // Opens a fresh session without closing the old one; callers use it after a failed
+                // Opens a fresh session and closes the old one; callers use it after a failed
                 // commit because an NHibernate session is unusable once a flush has thrown.
+                ISession old = SessionCurrent;
                 SessionCurrent = SessionFactory.OpenSession();
+                old?.Dispose();
             }
             catch ( Exception e ) { MessageAndLog.Logger( "SQL update session error: ", e ); }
         }

@@ -386,10 +386,7 @@ namespace VelvaRix.DataBase
                     IDs = _db.SessionCurrent.Query<FaceMillTool>().Where(x => x.ToolId == wTID).Select(x => x.Id).ToList();
                 }
 
-                // The label passed here is "Drill" although this reads the face mill table, so
-                // result messages from CheckResultFromDB name the drill table while ErrorDesc
-                // below names the face mill table.
-                CheckResultFromDB(IDs, "Drill", wTID);
+                CheckResultFromDB(IDs, "Face Mill", wTID);
             }
             catch (Exception ex)
             {
@@ -501,7 +498,7 @@ namespace VelvaRix.DataBase
                     IDs = _db.SessionCurrent.Query<TurnDiamondInsert>().Where(x => x.Description == xmlID).Select(x => x.Id).ToList();
                 }
 
-                CheckResultFromDB(IDs, "Turn Holder", xmlID);
+                CheckResultFromDB(IDs, "Turn Diamond", xmlID);
             }
             catch (Exception ex)
             {

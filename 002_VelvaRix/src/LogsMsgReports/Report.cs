@@ -38,8 +38,8 @@ namespace VelvaRix.LogsMsgReports
                     }
                 }
 
-                //Opens the file
-                if (File.Exists(REPORTPATH) & open)
+                //Opens the file just written
+                if (folderPath != "" && File.Exists(REPORTPATH) & open)
                 {
                     Process.Start("notepad.exe", REPORTPATH);
                 }
@@ -74,12 +74,13 @@ namespace VelvaRix.LogsMsgReports
         }
 
         /// <summary>
-        /// Display and Log the report.
+        /// Display and Log the report; a silent call only logs it.
         /// </summary>
         public void Show(bool silent = false)
         {
                 // Display to the user
-                MessageBox.Show(Output);
+                if (!silent)
+                    MessageBox.Show(Output);
 
                 MessageAndLog.Logger(Output);
         }

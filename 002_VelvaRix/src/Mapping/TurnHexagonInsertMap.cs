@@ -15,10 +15,9 @@ namespace VelvaRix.Mapping
    LazyLoad();
 
    Id(x => x.Id).GeneratedBy.Identity().Column("ID");
-   // The column name contains a space and is not bracketed, relying on NHibernate's quoting of the
-   // name as given.
-   Map(x => x.IncludedAngle).Column("Included Angle").Not.Nullable();
-   Map(x => x.InscribedCircle).Column("Inscribed Circle").Not.Nullable();
+   // The column names contain a space, so they are bracketed, as in the diamond insert map.
+   Map(x => x.IncludedAngle).Column("[Included Angle]").Not.Nullable();
+   Map(x => x.InscribedCircle).Column("[Inscribed Circle]").Not.Nullable();
    Map(x => x.Radius).Column("Radius").Not.Nullable();
    Map(x => x.Tmc).Column("TMC");
    Map(x => x.Comment).Column("Comment");

@@ -16,9 +16,9 @@ namespace VelvaRix.Mapping
    LazyLoad();
 
    Id(x => x.Id).GeneratedBy.Identity().Column("ID");
-   // The spaced column name is passed unbracketed, as in the hexagon and trigon maps.
-   Map(x => x.IncludedAngle).Column("Included Angle").Not.Nullable();
-   Map(x => x.InscribedCircle).Column("Inscribed Circle").Not.Nullable();
+   // The spaced column names are bracketed, as in the hexagon and trigon maps.
+   Map(x => x.IncludedAngle).Column("[Included Angle]").Not.Nullable();
+   Map(x => x.InscribedCircle).Column("[Inscribed Circle]").Not.Nullable();
    Map(x => x.Radius).Column("Radius").Not.Nullable();
    Map(x => x.Tmc).Column("TMC");
    Map(x => x.Comment).Column("Comment");

@@ -53,15 +53,14 @@ namespace VelvaRix.Model
             if (keyword != null && keyword.Length >= 4)
             {
                 // Finds a connection such as "SK 40" or "BT-30"; separators are removed before the
-                // lookup, so "SK 40" becomes "SK40" and gives 63.55. The pattern text only matches
-                // HSKA, so results like "HSKA63" fall to the default, and matching ignores case
-                // while the lookup does not.
-                Regex patt = new Regex((@"\b(HSKA|SK|BT)[\s_-~:;/]\d{2,3}" + "|" + @"\b(HSKA|SK|BT)\d{2,3}"), RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                Regex pattRpl = new Regex(@"[\s_-~:;/]");
+                // lookup, so "SK 40" becomes "SK40" and gives 63.55. HSKA connections take the HSK
+                // diameters, and the lookup ignores case as the matching does.
+                Regex patt = new Regex((@"\b(HSKA|HSK|SK|BT)[\s_\-~:;/]\d{2,3}" + "|" + @"\b(HSKA|HSK|SK|BT)\d{2,3}"), RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                Regex pattRpl = new Regex(@"[\s_\-~:;/]");
                 MatchCollection matches = patt.Matches(keyword);
                 if (matches.Count > 0)
                 {
-                    switch (pattRpl.Replace(matches[0].Value, ""))
+                    switch (pattRpl.Replace(matches[0].Value, "").ToUpper().Replace("HSKA", "HSK"))
                     {
                         // A recognised name missing from this table, and descriptions without any
                         // match, both give 63.
@@ -95,8 +94,8 @@ namespace VelvaRix.Model
         {
             if (keyword != null && keyword.Length >= 4)
             {
-                Regex patt = new Regex((@"\b(HSKA|SK|BT)[\s_-~:;/]\d{2,3}" + "|" + @"\b(HSKA|SK|BT)\d{2,3}"), RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                Regex pattRpl = new Regex(@"[\s_-~:;/]");
+                Regex patt = new Regex((@"\b(HSKA|HSK|SK|BT)[\s_\-~:;/]\d{2,3}" + "|" + @"\b(HSKA|HSK|SK|BT)\d{2,3}"), RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                Regex pattRpl = new Regex(@"[\s_\-~:;/]");
                 MatchCollection matches = patt.Matches(keyword);
                 if (matches.Count > 0)
                 {

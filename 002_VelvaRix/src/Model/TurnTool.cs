@@ -32,7 +32,7 @@ namespace VelvaRix.Model
             : base(Enums.TypeMillTurn.Turn, asm, db)
         {
             // Steps run in order; a parse failure in Protrusion leaves InsertType and the fixed
-            // defaults below unset.
+            // defaults below unset, and marks the assembly as an error.
             try
             {
                 //desc
@@ -50,8 +50,9 @@ namespace VelvaRix.Model
             }
             catch (Exception ex)
             {
-                // Unlike ToolAssembly, no Error status or ErrorDesc is set here, so a failed turn
-                // tool still looks valid to code that checks status.
+                // As in ToolAssembly, the caller leaves a failed turn tool out of the import.
+                AssemblyStatus = Enums.AssemblyStatus.Error;
+                ErrorDesc = "Turn Tool Assembly XML error.";
                 MessageAndLog.Logger("Turn Tool Assembly XML error: ", ex);
             }
         }
@@ -67,18 +68,16 @@ namespace VelvaRix.Model
         public virtual Boolean? On { get; set; }
         public virtual int InsertType { get; set; }
         /// <summary>
-        /// InsertId writes AssemblyCWID, the same field Id writes, so whichever of the two is
-        /// assigned last decides AssemblyCWID.
+        /// InsertId also sets ToolCWID, as ToolId does on a mill assembly.
         /// </summary>
-        public virtual int InsertId { get { return _insertId; } set { _insertId = value; AssemblyCWID = _insertId; } }
+        public virtual int InsertId { get { return _insertId; } set { _insertId = value; ToolCWID = _insertId; } }
         public virtual string InsertSummary { get; set; }
         public virtual string InsertTabRecSrc { get; set; }
         public virtual int HolderType { get; set; }
         /// <summary>
-        /// HolderId also writes AssemblyCWID, taking the current insert id rather than the holder
-        /// id.
+        /// HolderId also sets HolderCWId.
         /// </summary>
-        public virtual int HolderId { get { return _holderId; } set { _holderId = value; AssemblyCWID = _insertId; } }
+        public virtual int HolderId { get { return _holderId; } set { _holderId = value; HolderCWId = _holderId; } }
         public virtual string HolderSummary { get; set; }
         public virtual string HolderTabRecSrc { get; set; }
         public virtual string HandOfTool { get; set; }

@@ -35,6 +35,7 @@ namespace VelvaRix.XML
         public AssemblyFromXML(string id, string type)
         {
             ID = id;
+            Type = type;
         }
 
         public AssemblyFromXML()
