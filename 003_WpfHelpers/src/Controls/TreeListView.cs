@@ -27,7 +27,7 @@ namespace WpfHelpers.Controls
 
         public static readonly DependencyProperty AllowsColumnReorderProperty =
             DependencyProperty.Register("AllowsColumnReorder", typeof(bool),
-            typeof(TreeListView), new UIPropertyMetadata(null));
+            typeof(TreeListView), new UIPropertyMetadata(false));
 
         public static readonly DependencyProperty ColumnsProperty =
             DependencyProperty.Register("Columns", typeof(GridViewColumnCollection), typeof(TreeListView),

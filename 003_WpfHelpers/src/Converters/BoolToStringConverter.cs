@@ -11,7 +11,7 @@ namespace WpfHelpers.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            if(value is bool || value is bool?)
+            if(value is bool || value == null)
             {
                 // Without a string parameter there is no text to pick, so the result is null.
                 if(parameter is string)
