@@ -40,7 +40,9 @@ namespace WTintLib.AppProcess
         {
             try
             {
-                var process = new Process();
+                // Disposed when the try block ends; that frees only the handle, so a program
+                // started in async mode goes on running.
+                using var process = new Process();
 
                 if (createNoWindow)
                 {
