@@ -194,8 +194,9 @@ namespace VelvaRix.DataBase
                 else
                 {
                     // Shown directly, not through MessageAndLog, so the user sees it even though
-                    // the exception path is not taken.
-                    MessageBox.Show( "Bad TechDB version" );
+                    // the exception path is not taken; an unattended run only logs it.
+                    if ( MessageAndLog.ShowMessBox )
+                        MessageBox.Show( "Bad TechDB version" );
                     _logger.Error( "Bad Tech DB version: " + ver );
                     return false;
                 }
