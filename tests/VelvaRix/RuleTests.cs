@@ -271,9 +271,10 @@ namespace Tests.VelvaRix
                     transaction.Commit();
                 }
 
+                var reread = new DB(techDb.DbPath).SessionCurrent;
                 Assert.Equal(1, techDb.Scalar("SELECT COUNT(*) FROM TurnHexagonInsert WHERE [Included Angle] = 120 AND [Inscribed Circle] = 9.5"));
-                Assert.Equal(60, new DB(techDb.DbPath).SessionCurrent.Query<TurnTriangleInsert>().Single().IncludedAngle);
-                Assert.Equal(6.35f, new DB(techDb.DbPath).SessionCurrent.Query<TurnTrigonInsert>().Single().InscribedCircle);
+                Assert.Equal(60, reread.Query<TurnTriangleInsert>().Single().IncludedAngle);
+                Assert.Equal(6.35f, reread.Query<TurnTrigonInsert>().Single().InscribedCircle);
             }
         }
 
