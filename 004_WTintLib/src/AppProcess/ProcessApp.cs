@@ -23,7 +23,7 @@ namespace WTintLib.AppProcess
         public bool CheckWTAppIsRunning()
         {
             if (Process.GetProcessesByName("LanriNor").Length > 0) return true;
-            return false; ;
+            return false;
         }
 
         protected bool CheckPath()
