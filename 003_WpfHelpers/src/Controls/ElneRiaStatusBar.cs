@@ -11,7 +11,7 @@ namespace WpfHelpers.Controls
       public static readonly DependencyProperty VersionProperty 
         = DependencyProperty.Register(
           "Version", typeof(string),typeof(ElneRiaStatusBar),
-          new PropertyMetadata(new PropertyChangedCallback(textChangedCallBack))
+          new PropertyMetadata(new PropertyChangedCallback(VersionChangedCallback))
            );
       Image logo;
 
@@ -51,7 +51,7 @@ namespace WpfHelpers.Controls
       /// <summary>
       /// Writes the new version straight into the bar's own text block. A null value clears it.
       /// </summary>
-      private static void textChangedCallBack(DependencyObject property, DependencyPropertyChangedEventArgs args)
+      private static void VersionChangedCallback(DependencyObject property, DependencyPropertyChangedEventArgs args)
       {
         ((ElneRiaStatusBar)property).VersionTextBlock.Text = (string)args.NewValue;
       }
