@@ -29,7 +29,6 @@ namespace WpfHelpers.Controls
 
         logo = (Image)dict["LogoSmall"];
         logo.Stretch = System.Windows.Media.Stretch.Uniform;
-        TextBlock LogoTextBlock = (TextBlock)dict["CompanyLink"];
         // Items appear in this order: logo, name, separator, version.
         this.Items.Add(new StatusBarItem { Content = logo });
         this.Items.Add(new StatusBarItem { Content = "ELNERIA" });
@@ -63,10 +62,6 @@ namespace WpfHelpers.Controls
           "DisplayStyle", typeof(DisplayStyleEnum), typeof(ElneRiaStatusBar),
           new PropertyMetadata(DisplayStyleEnum.Large, new PropertyChangedCallback(DisplayStyleChanged))
            );
-
-        private static void displayStyleChanged(DependencyObject property, DependencyPropertyChangedEventArgs args)
-        {
-        }
 
         /// <summary>
         /// Defaults to DisplayStyleEnum.Large.
