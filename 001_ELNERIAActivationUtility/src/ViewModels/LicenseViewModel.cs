@@ -35,7 +35,7 @@ namespace ELNERIA.ActivationUtility.ViewModels
         ICommand _openLicenceCommand;
         ICommand _loginCommand;
         ICommand _validateCommand;
-        ICommand _unVvalidateCommand;
+        ICommand _unValidateCommand;
         private string _statusColor; 
 
         #endregion
@@ -329,11 +329,11 @@ namespace ELNERIA.ActivationUtility.ViewModels
         {
             get
             {
-                if (_unVvalidateCommand == null)
+                if (_unValidateCommand == null)
                 {
-                    _unVvalidateCommand = new UnValidateCommand(this);
+                    _unValidateCommand = new UnValidateCommand(this);
                 }
-                return _unVvalidateCommand;
+                return _unValidateCommand;
             }
         }
 
