@@ -349,7 +349,7 @@ namespace ELNERIA.ActivationUtility.ViewModels
             List<string> list = new List<string>();
             // Replaces _vault with a fresh object. Vault names go into Vaults; the returned list
             // is always empty.
-            _vault = (IEdmVault5)new EdmVault5();  //COMVault = {AE784C6C-0155-11D3-B24B-0000F879F93B}
+            _vault = new EdmVault5();  //COMVault = {AE784C6C-0155-11D3-B24B-0000F879F93B}
             Array viewArray = null;
             ((IEdmVault8)_vault).GetVaultViews(out viewArray, false);
 
