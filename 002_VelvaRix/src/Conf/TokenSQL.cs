@@ -1,4 +1,4 @@
-namespace Conf
+namespace VelvaRix.Conf
 {
   /// <summary>
   /// Column names of the TurnTool table, read by TurnToolMap.

@@ -1,7 +1,7 @@
 using FluentNHibernate.Mapping;
 using VelvaRix.Model;
 
-namespace Sample.CustomerService.Maps
+namespace VelvaRix.Mapping
 {
   public class TurnToolMap : ClassMap<TurnTool>
   {
