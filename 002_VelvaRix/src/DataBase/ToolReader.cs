@@ -53,13 +53,13 @@ namespace VelvaRix.DataBase
                         GetReamerCWID(WTID);
                         break;
                     case ToolType.TapCutting:
-                        GetnTapCWID(WTID);
+                        GetNTapCWID(WTID);
                         break;
                     case ToolType.TapRolling:
-                        GetnTapCWID(WTID);
+                        GetNTapCWID(WTID);
                         break;
                     case ToolType.CornerRound:
-                        GetCornerDoundCWID(WTID);
+                        GetCornerRoundCWID(WTID);
                         break;
                     case ToolType.CenterDrill:
                         GetCenterDrillCWID(WTID);
@@ -95,7 +95,7 @@ namespace VelvaRix.DataBase
                         GetKeyWayCWID(WTID);
                         break;
                     case ToolType.Lollipop:
-                        GetLillipopCWID(WTID);
+                        GetLollipopCWID(WTID);
                         break;
                     case ToolType.MillFace:
                         GetFaceMillCWID(WTID);
@@ -186,7 +186,7 @@ namespace VelvaRix.DataBase
             }
         }
 
-        private void GetnTapCWID(string wTID)
+        private void GetNTapCWID(string wTID)
         {
             try
             {
@@ -291,7 +291,7 @@ namespace VelvaRix.DataBase
             }
         }
 
-        private void GetLillipopCWID(string wTID)
+        private void GetLollipopCWID(string wTID)
         {
             try
             {
@@ -417,7 +417,7 @@ namespace VelvaRix.DataBase
             }
         }
 
-        private void GetCornerDoundCWID(string wTID)
+        private void GetCornerRoundCWID(string wTID)
         {
             try
             {
