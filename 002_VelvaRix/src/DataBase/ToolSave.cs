@@ -43,7 +43,7 @@ namespace VelvaRix.DataBase
 				case ToolType.MillFlatEndRip:
 				case ToolType.MillBallEnd:
 				case ToolType.MillHogNose:
-					return (SaveSingleMIllc((Millc)tool, toolType));
+					return (SaveSingleMillc((Millc)tool, toolType));
 
 				case ToolType.Ream:
 					return (SaveSingleReamer((Reamers)tool, toolType));
@@ -68,10 +68,10 @@ namespace VelvaRix.DataBase
 					return (SaveSingleCounterSink((CounterSink)tool, toolType));
 
 				case ToolType.SinglePointThreadMill:
-					return (SaceSingleThreadSP((ThreadMillSinglePt)tool, toolType));
+					return (SaveSingleThreadSP((ThreadMillSinglePt)tool, toolType));
 
 				case ToolType.MultiPointThreadMill:
-					return (SaceSingleThreadMP((ThreadMillMultiPt)tool, toolType));
+					return (SaveSingleThreadMP((ThreadMillMultiPt)tool, toolType));
 
 				case ToolType.DoveTail:
 					return (SaveSingleDoveTail((Dovetail)tool, toolType));
@@ -83,7 +83,7 @@ namespace VelvaRix.DataBase
 					return (SaveSingleLollipop((Lollipop)tool, toolType));
 
 				case ToolType.MillFace:
-					return (SaveSingleFaceMIll((FaceMillTool)tool, toolType));
+					return (SaveSingleFaceMill((FaceMillTool)tool, toolType));
 
 				case ToolType.TurnDiamond:
 					return (SaveSingleTurnDiamond((TurnDiamondInsert)tool));
@@ -376,7 +376,7 @@ namespace VelvaRix.DataBase
 			}
 		}
 
-		private DBSaveStatus SaceSingleThreadSP(ThreadMillSinglePt threadSP, ToolType toolType)
+		private DBSaveStatus SaveSingleThreadSP(ThreadMillSinglePt threadSP, ToolType toolType)
 		{
 			if (threadSP == null) return DBSaveStatus.NoDataInXML;
 			try
@@ -409,7 +409,7 @@ namespace VelvaRix.DataBase
 			}
 		}
 
-		private DBSaveStatus SaceSingleThreadMP(ThreadMillMultiPt threadMP, ToolType toolType)
+		private DBSaveStatus SaveSingleThreadMP(ThreadMillMultiPt threadMP, ToolType toolType)
 		{
 			if (threadMP == null) return DBSaveStatus.NoDataInXML;
 			try
@@ -514,7 +514,7 @@ namespace VelvaRix.DataBase
 			}
 		}
 
-		public DBSaveStatus SaveSingleMIllc(Millc mill, ToolType toolType)
+		public DBSaveStatus SaveSingleMillc(Millc mill, ToolType toolType)
 		{
 			if (mill == null) return DBSaveStatus.NoDataInXML;
 			try
@@ -551,7 +551,7 @@ namespace VelvaRix.DataBase
 			}
 		}
 
-		public DBSaveStatus SaveSingleFaceMIll(FaceMillTool mill, ToolType toolType)
+		public DBSaveStatus SaveSingleFaceMill(FaceMillTool mill, ToolType toolType)
 		{
 			if (mill == null) return DBSaveStatus.NoDataInXML;
 			try
