@@ -57,8 +57,7 @@ namespace VelvaRix.ToolTypes
                 // ClassName throws ArgumentOutOfRangeException.
                 ToolXMLType = ToolTypes.GetToolTypeFromXMLID(asm.GetPartNGValue("ClassName").Substring(0, 3));
                 
-                // Both properties use the same enum, so ToolCWType always equals ToolXMLType here.
-                ToolCWType = (Model.Enums.ToolType)Convert.ToInt32(ToolXMLType);
+                ToolCWType = ToolXMLType;
                 AssemblyXML = asm;
 
                 CWTool = CreateValidateTool(ToolXMLType, asm);
