@@ -85,9 +85,9 @@ namespace VelvaRix.XML
             {
                 // Each DataField needs name, dataType and value attributes. A missing one throws
                 // and fails the whole enclosing section.
-                var name = datafield.Attributes().Where(x => x.Name == "name").Select(x => x.Value).First().ToString();
-                var dataType = datafield.Attributes().Where(x => x.Name == "dataType").Select(x => x.Value).First().ToString();
-                var value = datafield.Attributes().Where(x => x.Name == "value").Select(x => x.Value).First().ToString();
+                var name = datafield.Attributes().Where(x => x.Name == "name").Select(x => x.Value).First();
+                var dataType = datafield.Attributes().Where(x => x.Name == "dataType").Select(x => x.Value).First();
+                var value = datafield.Attributes().Where(x => x.Name == "value").Select(x => x.Value).First();
                 var df = new DataField(name, value, dataType);
                 list.Add(df);
             }
