@@ -28,7 +28,7 @@ namespace VelvaRix.XML
                 {
                     // Ident is required and must not be "0". A missing, empty, zero or duplicated
                     // field throws, is caught below and leaves CribName null.
-                    CribName = GetDatFieldValue("Ident");
+                    CribName = GetDataFieldValue("Ident");
                 }
             }
             catch (Exception ex)
@@ -37,7 +37,7 @@ namespace VelvaRix.XML
             }
         }
 
-        public string GetDatFieldValue(string name)
+        public string GetDataFieldValue(string name)
         {
             var result =  _listDataField.Where(x => x.Name == name).ToList();
             return GetValidateResult(result, "ListData - CribName", name, true, true, "");
